@@ -30,11 +30,12 @@ public class StartPage : MonoBehaviour {
         
     }
     public void SinginGPG(){        
+        Social.localUser.Authenticate((bool _Success) => print(_Success ? "Signed in" : "Sign-in failed"));
     }
 
     public void ShowRank()
     {
-
+        Social.ShowLeaderboardUI();
     }
     /// <summary>
     /// Analytics, BGM and SE come from FindObjectOfType in Start; any of them missing makes this
