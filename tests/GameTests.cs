@@ -96,9 +96,9 @@ public class GameTests
         scene.PlayDialog();
         Said();
         Engine.Frame(0.03f);
-        Engine.Frame(0.01f);
-        AreEqual("早", dialog.Txt.text);
         Engine.Frame(0.02f);
+        AreEqual("早", dialog.Txt.text);
+        Engine.Frame(0.01f);
         AreEqual("早安", dialog.Txt.text);
         AreEqual(2, Said().Split("Blip_Select3").Length - 1);
         scene.skip();
