@@ -118,14 +118,14 @@ public static class Engine
     internal static double m_Clock;
     public static Dictionary<string, Action> Scenes = new();
 
-    internal static IEnumerable<T> Live<T>() => Object.m_All.Where(_Obj => _Obj.Active).SelectMany(_Obj => _Obj.m_Components).OfType<T>().ToList();
+    internal static IEnumerable<T> Live<T>() => Object.m_All.Where(_Obj => _Obj.Active).SelectMany(_Obj => _Obj.m_Components).OfType<T>();
 
     // Awake, Start, FixedUpdate and Update as Unity calls them, then the coroutines that are due.
     public static void Frame(float _Step)
     {
         Time.deltaTime = _Step;
         m_Clock += _Step;
-        IEnumerable<MonoBehaviour> live = Live<MonoBehaviour>();
+        List<MonoBehaviour> live = Live<MonoBehaviour>().ToList();
         foreach (MonoBehaviour script in live) script.Once(ref script.m_Awake, "Awake");
         foreach (MonoBehaviour script in live.Where(_Script => _Script.enabled)) script.Once(ref script.m_Started, "Start");
         foreach (MonoBehaviour script in live.Where(_Script => _Script.enabled))
