@@ -23,7 +23,7 @@ for (int i = 0; i <= last; i++)
     // The first and last lines are read to the end; a tap finishes the others.
     Engine.Frame(0.03f);
     if (i == 0 || i == last)
-        while (dialog.Currnet_Str != dialog.Target_Str) Engine.Frame(0.03f);
+        while (dialog.Current_Str != dialog.Target_Str) Engine.Frame(0.03f);
     else
         story.skip();
     Console.WriteLine($"{Application.loadedLevelName} {dialog.StoryList[i].Characther}:\n{dialog.Txt.text}");

@@ -8,7 +8,7 @@ public class StoryDialog : DialogClass
     public GameObject NextPoint;
     public TextMesh Txt;
     public string Target_Str;
-    public string Currnet_Str;
+    public string Current_Str;
 
     int Index;
     int Str_Index;
@@ -33,8 +33,8 @@ public class StoryDialog : DialogClass
         timer += Time.deltaTime;
         if(timer >= speed && Str_Index < Target_Str.Length)
         {
-            Currnet_Str += Target_Str[Str_Index];
-            Txt.text = Currnet_Str;
+            Current_Str += Target_Str[Str_Index];
+            Txt.text = Current_Str;
             Str_Index++;
             timer = 0;
             SE.PlayAudio("Blip_Select3");
@@ -92,7 +92,7 @@ public class StoryDialog : DialogClass
     /// </summary>
     void GetNextStory()
     {
-        Currnet_Str = string.Empty;
+        Current_Str = string.Empty;
         string temp = string.Empty;
         string seg = string.Empty;
         Target_Str = StoryList[Index].Info;
