@@ -13,7 +13,7 @@ public class StoryDialog : DialogClass
     int Index;
     int Str_Index;
     float timer = 0;
-    float speed = 0.025f;
+    float interval = 0.025f;
 
     public override void StoryStart(List<StoryData> _Data)
     {
@@ -31,7 +31,7 @@ public class StoryDialog : DialogClass
     public void Update()
     {
         timer += Time.deltaTime;
-        if(timer >= speed && Str_Index < Target_Str.Length)
+        if(timer >= interval && Str_Index < Target_Str.Length)
         {
             Current_Str += Target_Str[Str_Index];
             Txt.text = Current_Str;
@@ -93,21 +93,21 @@ public class StoryDialog : DialogClass
     void GetNextStory()
     {
         Current_Str = string.Empty;
-        string temp = string.Empty;
+        string wrapped = string.Empty;
         string seg = string.Empty;
         Target_Str = StoryList[Index].Info;
         for (int i = 0; i < Target_Str.Length; i++)
         {
-            temp += Target_Str[i];
+            wrapped += Target_Str[i];
             seg += Target_Str[i];
             // Re-encodes the whole segment each step, so breaks follow byte width, not character
             // count.
             if (Encoding.UTF8.GetBytes(seg).Length >= 36)
             {
-                temp += "\n";
+                wrapped += "\n";
                 seg = string.Empty;
             }
         }
-        Target_Str = temp;
+        Target_Str = wrapped;
     }
 }
